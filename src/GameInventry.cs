@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class GameInventry : MonoBehaviour
+{
+    
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,3 @@
+public interface IDamagable<DamageObject>{
+    void Hit(DamageObject DO);
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class carreached : MonoBehaviour
+{
+    void OnTriggerEnter (Collider other)
+    {
+     
+    }
+}
