@@ -3,13 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 
-public enum UIPopupType
-{
-    OneButtonPopup,
-    TwoButtonPopup,
-    ThreeButtonPopup,
-    LoadingPopup
-}
 public class UIPopup : MonoBehaviour
 {
     [HideInInspector]

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class EnemyAI : MonoBehaviour
+{
+    public void CarHit()
+    {
+        Destroy(gameObject);
+    }
+}
