@@ -31,7 +31,7 @@ public class CustomLoading : MonoBehaviour {
 
     public void LoadScene(int SceneIndex)
     {
-        if (SceneManager.GetSceneAt(SceneIndex).name == "Gameplay")
+        if (System.IO.Path.GetFileNameWithoutExtension(SceneUtility.GetScenePathByBuildIndex(SceneIndex)) == "Gameplay")
         {
             ShowAds = true;
         }

@@ -7,8 +7,6 @@ public abstract class Singleton<T> : MonoBehaviour where T : MonoBehaviour
 {
     private static bool applicationIsQuitting = false;
 
-    private static T _instance;
-
     private static T instance;
 
     /// <summary>
@@ -65,7 +63,7 @@ public abstract class Singleton<T> : MonoBehaviour where T : MonoBehaviour
     {
         get
         {
-            if (_instance == null)
+            if (instance == null)
             {
                 return true;
             }
@@ -76,7 +74,7 @@ public abstract class Singleton<T> : MonoBehaviour where T : MonoBehaviour
 
     protected virtual void OnApplicationQuit()
     {
-        _instance = null;
+        instance = null;
         applicationIsQuitting = true;
     }
 
