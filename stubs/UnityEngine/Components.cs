@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: the built-in components, assets and attributes the game uses.
-// AudioSource and Gizmos stand for the sound device and the renderer: they only record what was asked.
+// AudioSource stands for the sound device and only records whether it plays; Gizmos stand for the
+// editor's renderer and draw nothing.
 using System;
 
 namespace UnityEngine

@@ -126,7 +126,6 @@ namespace UnityEngine
                     loads.Clear();
                     LoadScene(load.buildIndex);
                     load.progress = 1f;
-                    load.isDone = true;
                     break;
                 }
                 load.progress = Math.Min(load.progress + 0.015f, 0.9f);
@@ -249,7 +248,8 @@ namespace UnityEngine
         }
     }
 
-    // Progress rises each frame and holds at 0.9 until activation is allowed; the scene is then replaced.
+    // Progress rises each frame and holds at 0.9 until activation is allowed; the scene is then replaced
+    // and progress is 1.
     public class AsyncOperation
     {
         internal int buildIndex;
@@ -257,8 +257,6 @@ namespace UnityEngine
         public bool allowSceneActivation = true;
 
         public float progress { get; internal set; }
-
-        public bool isDone { get; internal set; }
     }
 }
 
