@@ -25,7 +25,7 @@ public class CustomLoading : MonoBehaviour {
             ShowAds = false;
         }
         asynchOperation = SceneManager.LoadSceneAsync(SceneName);
-        // With activation held off, progress stops at 0.9 and the loaded scene is not activated.
+        // With activation held off, progress stops at 0.9 until Update allows the loaded scene to activate.
         asynchOperation.allowSceneActivation = false;
     }
 
@@ -56,10 +56,11 @@ public class CustomLoading : MonoBehaviour {
                     ShowAds = false;
                 }
             }
-            // Hides the loading screen once loading reaches the 0.9 hold point. Update stops
-            // running with it.
+            // Lets the loaded scene activate and hides the loading screen once loading reaches the
+            // 0.9 hold point. Update stops running with it.
             if (asynchOperation.progress == 0.9f)
             {
+                asynchOperation.allowSceneActivation = true;
                 this.gameObject.SetActive(false);
             }
             // A progress of 0.4567 shows as "45.67 %".

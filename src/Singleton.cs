@@ -49,7 +49,7 @@ public abstract class Singleton<T> : MonoBehaviour where T : MonoBehaviour
         {
             instance = this as T;
         }
-        else
+        else if (instance != this)
         {
             Destroy(gameObject);
         }

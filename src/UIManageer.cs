@@ -72,7 +72,10 @@ public class UIManageer : MonoBehaviour
         int ranNum = UnityEngine.Random.Range(0, 4);
         if (ranNum == 1)
         {
-            RateUs();
+            if (GameConfiguration.GetIntegerGameKeyValue("rated") == 0)
+            {
+                RateUs();
+            }
         }
         else if(ranNum == 0)
         {

@@ -249,6 +249,7 @@ public class UIPopup : MonoBehaviour
         }
 
         GetComponent<UIElementAnimationController>().enabled = true;
+        isScaling = false;
         transform.localScale = new Vector3(1, 1, 1);
         canvasGroup.alpha = 1;
     }

@@ -30,6 +30,9 @@ public class popup : MonoBehaviour {
         {
             _callBack = null;
         }
+        StopAllCoroutines();
+        Details.text = "";
+        okButton.SetActive(false);
         StartCoroutine(TypeText(Details, details, 0.1f));
         DialogBox.SetActive(true);
 

@@ -306,6 +306,10 @@ public class GameTests
         ClickAndWait("OK");
         Assert.Null(GameObject.Find("DialogBox"));
         Assert.NotNull(GameObject.Find("Enemies"));
+        popup.instance.ShowPopUp("Boss", "First", null);
+        popup.instance.ShowPopUp("Boss", "Go!", null);
+        Program.Wait(2);
+        Assert.Equal("Go!", Find<Text>("Details").text);
 
         PlayerPrefs.SetInt("current_level", 2);
         Load(GameScene.Gameplay);
@@ -456,6 +460,13 @@ public class GameTests
         Assert.Equal(0, rect.anchoredPosition.x);
 
         popup.Dismiss();
+        popup.Show(PopupInEffects.Right, UIPopupType.OneButtonPopup, "Again", "Shown at once", button("B"));
+        Program.Wait(0.5f);
+        Assert.Equal(1, popup.transform.localScale.x);
+        ClickAndWait("B");
+        Assert.Equal("B", clicked);
+
+        popup.Dismiss();
         Program.Wait(0.5f);
         Assert.Equal(0, popup.transform.localScale.x);
         Assert.Equal(0, Find<CanvasGroup>("Fader").alpha);
@@ -489,7 +500,7 @@ public class GameTests
     }
 
     [Fact]
-    public void CustomLoadingShowsProgressAndHidesAtTheHoldPoint()
+    public void CustomLoadingShowsProgressHidesAtTheHoldPointAndActivatesTheScene()
     {
         Load(GameScene.MainMenu);
         GameObject screen = new GameObject("CustomLoading");
@@ -506,8 +517,8 @@ public class GameTests
         Assert.False(screen.activeSelf);
         Assert.Equal(0.9f, filler.fillAmount);
         Assert.Equal("90 %", percentage.text);
-        Program.Wait(1);
-        Assert.Equal("MainMenu", SceneManager.GetSceneAt(0).name);
+        Engine.Frame();
+        Assert.Equal("Gameplay", SceneManager.GetSceneAt(0).name);
 
         loading.LoadScene(1);
         Assert.True(loading.ShowAds);
