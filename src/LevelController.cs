@@ -15,7 +15,7 @@ public class LevelController : MonoBehaviour
 
     private void Awake()
     {
-        Player = MyGameManager.Instance.Player[GameConfiguration.GetIntegerGameKeyValue("skin")];
+        Player = MyGameManager.Instance.Player[GameConfiguration.GetIntegerGameKeyValue(ChrachterSelection.Skin)];
 
         if (sp != null)
         {

@@ -50,7 +50,7 @@ public class MyGameManager : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("current_level") >= 8)
         {
-            PlayerPrefs.SetInt("current_level", 0);;
+            PlayerPrefs.SetInt("current_level", 0);
         }
         else
         {
