@@ -1,3 +1,3 @@
-public interface IDamagable<DamageObject>{
-    void Hit(DamageObject DO);
+public interface IDamagable<T>{
+    void Hit(T DO);
 }
