@@ -87,111 +87,111 @@ public class GameConfiguration : MonoBehaviour
 
     public static bool GetAchivementbyInt(int i)
     {
-        bool boolen = false;
+        bool isUnlocked = false;
         switch (i)
         {
             case 0:
                 if(GetIntegerGameKeyValue(Achievements.MasterPlayer.ToString()) == 1)
                 {
-                    boolen = true;
+                    isUnlocked = true;
                 }
                 else
                 {
-                    boolen = false;
+                    isUnlocked = false;
                 }
                 break;
             case 1:
                 if (GetIntegerGameKeyValue(Achievements.Sheriff.ToString()) == 1)
                 {
-                    boolen = true;
+                    isUnlocked = true;
                 }
                 else
                 {
-                    boolen = false;
+                    isUnlocked = false;
                 }
                 break;
             case 2:
                 if (GetIntegerGameKeyValue(Achievements.LordOfRiders.ToString()) == 1)
                 {
-                    boolen = true;
+                    isUnlocked = true;
                 }
                 else
                 {
-                    boolen = false;
+                    isUnlocked = false;
                 }
                 break;
             case 3:
                 if (GetIntegerGameKeyValue(Achievements.NinjaMaster.ToString()) == 1)
                 {
-                    boolen = true;
+                    isUnlocked = true;
                 }
                 else
                 {
-                    boolen = false;
+                    isUnlocked = false;
                 }
                 break;
             case 4:
                 if (GetIntegerGameKeyValue(Achievements.SharpShooter.ToString()) == 1)
                 {
-                    boolen = true;
+                    isUnlocked = true;
                 }
                 else
                 {
-                    boolen = false;
+                    isUnlocked = false;
                 }
                 break;
             case 5:
                 if (GetIntegerGameKeyValue(Achievements.CivilianHero.ToString()) == 1)
                 {
-                    boolen = true;
+                    isUnlocked = true;
                 }
                 else
                 {
-                    boolen = false;
+                    isUnlocked = false;
                 }
                 break;
             case 6:
                 if (GetIntegerGameKeyValue(Achievements.OnCompelete3Level.ToString()) == 1)
                 {
-                    boolen = true;
+                    isUnlocked = true;
                 }
                 else
                 {
-                    boolen = false;
+                    isUnlocked = false;
                 }
                 break;
             case 7:
                 if (GetIntegerGameKeyValue(Achievements.OnCompelete5Level.ToString()) == 1)
                 {
-                    boolen = true;
+                    isUnlocked = true;
                 }
                 else
                 {
-                    boolen = false;
+                    isUnlocked = false;
                 }
                 break;
             case 8:
                 if (GetIntegerGameKeyValue(Achievements.OnCompelete8Level.ToString()) == 1)
                 {
-                    boolen = true;
+                    isUnlocked = true;
                 }
                 else
                 {
-                    boolen = false;
+                    isUnlocked = false;
                 }
                 break;
             case 9:
                 if (GetIntegerGameKeyValue(Achievements.OnCompelete120Min.ToString()) == 1)
                 {
-                    boolen = true;
+                    isUnlocked = true;
                 }else
                 {
-                    boolen = false;
+                    isUnlocked = false;
                 }
                 break;
         }
 
-        return boolen;
+        return isUnlocked;
     }
 
     void CheckForDefaultValues()
