@@ -34,7 +34,7 @@ public class MyGameManager : MonoBehaviour
         
     }
     
-    public IEnumerator Fadein(Action ar)
+    public IEnumerator Fadein(Action callBack)
     {
         UIManager UI = FindObjectOfType<UIManager>();
         if (UI != null)
@@ -43,7 +43,7 @@ public class MyGameManager : MonoBehaviour
             UI.UI_fader.Fade(UIFader.FADE.FadeOut, fadeOutTime, 0f);
             yield return new WaitForSeconds(fadeOutTime);
         }
-        ar();
+        callBack();
     }
 
     public void IncreaseLevelAndRestart()
