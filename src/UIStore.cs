@@ -126,9 +126,9 @@ public class UIStore : FadeInOut
     {
         foreach (ScrollRect scrollRect in ref_SubCategories)
         {
-            foreach (Transform transform in scrollRect.content.transform) 
+            foreach (Transform child in scrollRect.content.transform) 
             {
-                UIStoreSubCategory item = transform.GetComponent<UIStoreSubCategory>();
+                UIStoreSubCategory item = child.GetComponent<UIStoreSubCategory>();
                 item.InitItem(item.category, item.itemAttributes);
             }
         }
